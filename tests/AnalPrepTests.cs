@@ -14,6 +14,10 @@ namespace SweepAnal.Tests
   {
     static string[] defaultTypes = { ".cs", ".h", ".hpp", ".c", ".cpp" };
     string root = Path.Combine(Path.GetTempPath(), "SweepAnalTests-" + Guid.NewGuid());
+    /// <summary>
+    /// The stand-ins Anal.exe and PrettyPrint.exe are built beside the tests.
+    /// </summary>
+    static string stubs = AppDomain.CurrentDomain.BaseDirectory;
 
     public void Dispose()
     {
@@ -67,6 +71,36 @@ namespace SweepAnal.Tests
       makeFiles(1, "one/a.cs", "two/b.cs");
       browse("temp", "one", true, defaultTypes);
       Assert.Equal(new[] { "a.cs", "b.cs" }, browse("temp", "two", true, defaultTypes));
+    }
+
+    [Fact]
+    public void RunAnalysis_ReturnsTheAnalyzersOutputForTheCollectedFiles()
+    {
+      makeFiles(2, "src/a.cs");
+      makeFiles(3, "src/b.cpp");
+      browse("temp", "src", true, defaultTypes);
+      string output = AnalPrep.runAnal(stubs);
+      Assert.Contains("a.cs: 2 lines", output);
+      Assert.Contains("b.cpp: 3 lines", output);
+    }
+
+    [Fact]
+    public void RunAnalysis_WithNoAnalyzer_SaysItCantStart()
+    {
+      makeFiles(1, "src/a.cs");
+      browse("temp", "src", true, defaultTypes);
+      string missing = Path.Combine(root, "src");
+      Assert.Equal("can't start \"" + Path.Combine(missing, "Anal.exe") + "\"", AnalPrep.runAnal(missing));
+    }
+
+    [Fact]
+    public void PrettyPrint_WritesNumberedCopies_BeforeItReturns()
+    {
+      makeFiles(2, "src/a.cs", "src/b.h");
+      browse("temp", "src", true, defaultTypes);
+      AnalPrep.runPrettyPrint(stubs);
+      Assert.True(File.Exists(Path.Combine(root, "temp", "PrettyPrint", "a.cs.txt")));
+      Assert.True(File.Exists(Path.Combine(root, "temp", "PrettyPrint", "b.h.txt")));
     }
   }
 }
